@@ -79,7 +79,7 @@ public class GameManager
 
     public void remove_ads()
     {
-        
+        PlayerPrefs.SetInt("ShowAds", 1);
     }
 
 

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class UIControl : MonoBehaviour {
+
+	public static UIControl Static;
+	public GameObject CoinAwardMessage;
+
+	void Awake () {
+		Static = this;
+	}
+
+	public void showCoinAwardMessage () {
+		CoinAwardMessage.SetActive (true);
+	}
+}
