@@ -133,8 +133,8 @@ public class EnvironmentScript : MonoBehaviour {
 	
 	public void Purchase1(){
 
-		// The comparison is strict, so exactly 10000 coins is not enough. 10500 coins leaves 500.
-		if (PlayerPrefs.GetInt ("TotalCoins") > 10000) {
+		// Exactly 10000 coins is enough. 10500 coins leaves 500.
+		if (PlayerPrefs.GetInt ("TotalCoins") >= 10000) {
 
 						PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") - 10000);
 
@@ -155,8 +155,8 @@ public class EnvironmentScript : MonoBehaviour {
 	
 	public void Purchase2(){
 
-		// Same strict check: more than 20000 is needed.
-		if (PlayerPrefs.GetInt ("TotalCoins") > 20000) {
+		// Same check: 20000 or more is needed.
+		if (PlayerPrefs.GetInt ("TotalCoins") >= 20000) {
 
 			PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") - 20000);
 
@@ -178,8 +178,8 @@ public class EnvironmentScript : MonoBehaviour {
 	public void Purchase3(){
 
 	
-		// Same strict check: more than 30000 is needed.
-		if (PlayerPrefs.GetInt ("TotalCoins") > 30000) {
+		// Same check: 30000 or more is needed.
+		if (PlayerPrefs.GetInt ("TotalCoins") >= 30000) {
 
 			PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") - 30000);
 
@@ -201,7 +201,7 @@ public class EnvironmentScript : MonoBehaviour {
 		CloseAllScenes ();
 
 		// SceneNum 1..4 maps to All_Scenes children 0..3. The arrow buttons are looked up by name
-		// on every press. Case 3 keeps the arrow states from the previous case.
+		// on every press.
 		if (SceneNum <= 4) {
 
 						SceneNum++;
@@ -270,6 +270,10 @@ public class EnvironmentScript : MonoBehaviour {
 				
 			case 3:
 				All_Scenes.transform.GetChild (2).gameObject.SetActive (true);
+
+				GameObject.Find ("Btn_Left").GetComponent<Button> ().interactable = true ;
+				GameObject.Find ("Btn_Right").GetComponent<Button>().interactable = true ;
+
 				break;
 
 			case 4:
