@@ -66,8 +66,7 @@ public class main_menu_script : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("ShowAds") < 1) {
 			GameObject.FindWithTag ("Admob").GetComponent<AdmobAds> ().ShowInterstitial ();
 		}
-		AsyncOperation asyn = SceneManager.LoadSceneAsync("CarSelection");
-        yield return asyn;
+		yield return SceneManager.LoadSceneAsync("CarSelection");
     }
 
     /// <summary>
