@@ -9,7 +9,7 @@ using Xunit;
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test loads the scene its job starts in, as the example builds it, and types its presses.
+/// Each test loads the scene that its feature starts in, as the example builds it, and types its presses.
 /// </summary>
 public class GameTests {
 	readonly StringWriter log = new StringWriter ();
